@@ -1,0 +1,95 @@
+using System;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Text;
+using CALLATIA.Structure.Shared.Inheritance;
+
+namespace CALLATIA.Structure.Shared.Converter
+{
+	public class IDynamicClipOverridesConverter : JsonConverter
+	{
+		public override bool CanConvert(Type objectType)
+		{
+			return typeof(IDynamicClipOverrides).IsAssignableFrom(objectType);
+		}
+
+		public override bool CanWrite
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Any input is read as a JSON object and populated into a new DynamicClipOverrides;
+		/// existingValue is not used.
+		/// </summary>
+		public override Object ReadJson(JsonReader reader, Type objectType, Object existingValue, JsonSerializer serializer)
+		{
+			JObject item = JObject.Load(reader);
+			DynamicClipOverrides clipOverrides = new DynamicClipOverrides();
+			serializer.Populate(item.CreateReader(), clipOverrides);
+			return clipOverrides;
+		}
+
+		/// <summary>
+		/// Writes the table, row and field nesting as raw JSON text; keys and values are inserted
+		/// as written, with no escaping.
+		/// </summary>
+		public override void WriteJson(JsonWriter writer, Object value, JsonSerializer serializer)
+		{
+			DynamicClipOverrides clipOverrides = (DynamicClipOverrides)value;
+			if (clipOverrides == null)
+			{
+				writer.WriteRawValue("null");
+				return;
+			}
+			StringBuilder outputBuilder = new StringBuilder();
+			foreach (string tableKey in clipOverrides.Keys)
+			{
+				outputBuilder.Append($"\"{tableKey}\":{{");
+				foreach (string tableRowKey in clipOverrides[tableKey].Keys)
+				{
+					outputBuilder.Append($"\"{tableRowKey}\":{{");
+					foreach (string tableFieldKey in clipOverrides[tableKey][tableRowKey].Keys)
+					{
+						IDynamicClipOverride elem = clipOverrides[tableKey][tableRowKey][tableFieldKey];
+						outputBuilder.Append($"\"{tableFieldKey}\":{{");
+						// Every value is written as a JSON string, including level and isLeaf.
+						outputBuilder.Append($"\"value\":\"{elem.value}\",");
+						outputBuilder.Append($"\"type\":\"{elem.type}\",");
+						outputBuilder.Append($"\"level\":\"{elem.level}\",");
+						outputBuilder.Append($"\"isLeaf\":\"{elem.isLeaf}\",");
+						outputBuilder.Append("\"params\":{");
+						// params always starts with "val" set to the override value; a "val" entry
+						// in parameters is skipped so the key appears only once.
+						outputBuilder.Append($"\"val\":\"{elem.value}\",");
+						foreach (string paramKey in elem.parameters.Keys)
+						{
+							if (paramKey.ToString() != "val")
+							{
+								outputBuilder.Append($"\"{paramKey}\":\"{elem.parameters[paramKey]}\",");
+							}
+						}
+						// Drops the trailing comma left by the last entry; with empty parameters
+						// it removes the comma after "val".
+						outputBuilder.Replace(",", "", outputBuilder.Length - 1, 1);
+						outputBuilder.Append('}');
+						outputBuilder.Append("},");
+					}
+					outputBuilder.Replace(",", "", outputBuilder.Length - 1, 1);
+					outputBuilder.Append("},");
+				}
+				outputBuilder.Replace(",", "", outputBuilder.Length - 1, 1);
+				outputBuilder.Append("},");
+			}
+
+			// An override set with no tables is written as null rather than {}.
+			if (outputBuilder.Length == 0)
+			{
+				writer.WriteRawValue("null");
+				return;
+			}
+			outputBuilder.Replace(",", "", outputBuilder.Length - 1, 1);
+			writer.WriteRawValue("{" + outputBuilder.ToString() + "}");
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace CALLATIA.Structure.Shared.Templates;
+
+public interface IDynamicTemplatePartBase
+{
+    string URL { get; set; }
+}
