@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CALLATIA.Structure.Shared.BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared {
 	public static class ACL {

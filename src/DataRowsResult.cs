@@ -1,4 +1,4 @@
-using CALLATIA.Structure.Shared.BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using System.Collections.Generic;
 using syntax.DbFx;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using CALLATIA.Structure.Shared.BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using Serilog;
 
 namespace CALLATIA.Structure.Shared {

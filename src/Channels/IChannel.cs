@@ -1,13 +1,12 @@
 using CALLATIA.DataTransfer;
 using CALLATIA.Structure.Shared.Inheritance;
 using CALLATIA.Structure.Shared.Rendering;
-using CALLATIA.Structure.Shared.Rendering.Diagnosis;
 using CALLATIA.Structure.Shared.Slots;
 using CALLATIA.Structure.Shared.Templates;
 using Newtonsoft.Json;
 using syntax.ObjectFx;
 using System.Collections.Generic;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using struc = CALLATIA.Structure.Shared;
 
 namespace CALLATIA.Structure.Shared.Channels

@@ -5,7 +5,7 @@ using CALLATIA.Structure.Shared.Templates;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Text;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Channels
 {

@@ -1,7 +1,6 @@
 using CALLATIA.Structure.Shared.Clips;
 using CALLATIA.Structure.Shared.Data;
 using CALLATIA.Structure.Shared.Rendering;
-using CALLATIA.Structure.Shared.Rendering.Diagnosis;
 using CALLATIA.Structure.Shared.Slots;
 using Newtonsoft.Json;
 using System;
@@ -9,8 +8,7 @@ using System.Collections.Generic;
 using CALLATIA.DataTransfer;
 using CALLATIA.Structure.Shared.Templates;
 using syntax.ObjectFx;
-using CALLATIA.Structure.Shared.Rendering.Diagnosis.Log;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Channels
 {

@@ -3,7 +3,7 @@ using CALLATIA.Structure.Shared.Rendering;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using struc = CALLATIA.Structure.Shared;
 using syntax.DbFx;
 using System.Data.Common;

@@ -1,4 +1,3 @@
-using CALLATIA.Structure.Shared.Channels.DynamicChannelManagment;
 using System.Collections.Generic;
 
 namespace CALLATIA.Structure.Shared.Channels

@@ -2,12 +2,11 @@ using System.Threading.Tasks;
 using CALLATIA.Structure.Shared.Data;
 using CALLATIA.Structure.Shared.Clips;
 using CALLATIA.Structure.Shared.Rendering;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using struc = CALLATIA.Structure.Shared;
 using System.Globalization;
 using System.Threading;
 using syntax.DbFx;
-using CALLATIA.Structure.Shared.Channels.DynamicChannelManagment;
 using System.Data.Common;
 
 namespace CALLATIA.Structure.Shared.Channels

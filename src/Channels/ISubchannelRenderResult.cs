@@ -1,7 +1,7 @@
 using CALLATIA.Structure.Shared.Rendering;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Channels
 {

@@ -70,8 +70,8 @@ namespace CALLATIA.Structure.Shared.Clips
 			attrBuilder = new CustomAttributeBuilder(typeof(IgnoreEmptyLinesAttribute).GetConstructor(constructorParameterType), new object[] { IgnoreEmptyLines });
 			tb.SetCustomAttribute(attrBuilder);
 
-			constructorParameterType = new Type[1] { typeof(string) };
-			attrBuilder = new CustomAttributeBuilder(typeof(DelimitedRecordAttribute).GetConstructor(constructorParameterType), new object[] { RecordDelimiter });
+			constructorParameterType = new Type[2] { typeof(string), typeof(string) };
+			attrBuilder = new CustomAttributeBuilder(typeof(DelimitedRecordAttribute).GetConstructor(constructorParameterType), new object[] { RecordDelimiter, null });
 			tb.SetCustomAttribute(attrBuilder);
 
 			// The type is sealed here, so all fields and attributes must be added before this
@@ -112,8 +112,8 @@ namespace CALLATIA.Structure.Shared.Clips
 			attrBuilder = new CustomAttributeBuilder(typeof(IgnoreEmptyLinesAttribute).GetConstructor(constructorParameterType), new object[] { IgnoreEmptyLines });
 			tb.SetCustomAttribute(attrBuilder);
 
-			constructorParameterType = new Type[1] { typeof(string) };
-			attrBuilder = new CustomAttributeBuilder(typeof(DelimitedRecordAttribute).GetConstructor(constructorParameterType), new object[] { RecordDelimiter });
+			constructorParameterType = new Type[2] { typeof(string), typeof(string) };
+			attrBuilder = new CustomAttributeBuilder(typeof(DelimitedRecordAttribute).GetConstructor(constructorParameterType), new object[] { RecordDelimiter, null });
 			tb.SetCustomAttribute(attrBuilder);
 
 			f_ReturnType = tb.CreateTypeInfo();

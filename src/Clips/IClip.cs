@@ -1,10 +1,8 @@
-using CALLATIA.Structure.Shared.Channels.DynamicChannelManagment;
 using CALLATIA.Structure.Shared.Inheritance;
-using CALLATIA.Structure.Shared.Rendering.Context;
 using CALLATIA.Structure.Shared.Slots;
 using FileHelpers;
 using System;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Clips
 {

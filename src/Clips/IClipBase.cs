@@ -3,7 +3,7 @@ using FileHelpers;
 using System;
 using System.ComponentModel;
 using syntax.ObjectFx;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Clips
 {

@@ -1,10 +1,8 @@
-using CALLATIA.Structure.Shared.Rendering.Streaming;
 using System;
 using syntax.Net.Web;
 using Newtonsoft.Json;
 using CALLATIA.Structure.Shared.Data;
-using CALLATIA.Structure.Shared.Clips.Converter;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Clips
 {

@@ -2,7 +2,7 @@ using CALLATIA.Structure.Shared.Channels;
 using CALLATIA.Structure.Shared.Data;
 using System.Collections.Generic;
 using syntax.StringFx;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Clips
 {

@@ -3,7 +3,7 @@ using CALLATIA.Structure.Shared.Inheritance;
 using CALLATIA.Structure.Shared.Slots;
 using System.Collections.Generic;
 using System.Text;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Clips
 {

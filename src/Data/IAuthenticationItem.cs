@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Data
 {

@@ -4,7 +4,7 @@ using CALLATIA.Cache.AppSettings.Backend;
 using CALLATIA.Cache.Rendering;
 using System.Net;
 using System.Text;
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using CALLATIA.Structure.Shared.Inheritance;
 using System.Net.Http;
 using syntax.Security.Authorization;

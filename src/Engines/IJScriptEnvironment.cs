@@ -1,5 +1,5 @@
-using BasicTypes;
-using Esprima.Ast;
+using static CALLATIA.Structure.Shared.BasicTypes;
+using Acornima.Ast;
 using Esprima;
 using Jint.Native;
 using Jint.Runtime;

@@ -1,5 +1,5 @@
 using CALLATIA.Structure.Shared.Clips;
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using CALLATIA.Structure.Shared.Inheritance;
 
 namespace CALLATIA.Structure.Shared.Rendering;

@@ -1,4 +1,4 @@
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using CALLATIA.Structure.Shared.Clips;
 using CALLATIA.Structure.Shared.Data;
 

@@ -1,5 +1,5 @@
 using System.Net;
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Templates;
 

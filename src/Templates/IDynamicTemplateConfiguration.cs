@@ -1,6 +1,6 @@
 using syntax.DbFx;
 using System.Data.Common;
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Templates;
 

@@ -1,4 +1,4 @@
-using BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Templates;
 

@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading.Tasks;
 using syntax.DbFx;
 using System.Data.Common;
-using CALLATIA.DataTransfer.Common.DataQuery;
 
 namespace CALLATIA.Structure.Shared.Templates;
 /// <summary>

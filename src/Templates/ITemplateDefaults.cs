@@ -1,5 +1,4 @@
 using CALLATIA.DataTransfer.Common;
-using CALLATIA.Structure.Shared.Assets;
 using Newtonsoft.Json;
 
 namespace CALLATIA.Structure.Shared.Templates;

@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using CALLATIA.Structure.Shared.BasicTypes;
+using static CALLATIA.Structure.Shared.BasicTypes;
 using Serilog;
 
 namespace CALLATIA.Cache.Rendering

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
 using System.Threading.Tasks;
-using syntax.ObjectFx.Collections;
 using syntax.Cache.AppSettings;
 using syntax.DbFx;
 using syntax.StringFx;
