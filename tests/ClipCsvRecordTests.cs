@@ -1,4 +1,5 @@
 using CALLATIA.Structure.Shared.Clips;
+using CALLATIA.Structure.Shared.Tests.Clips;
 using FileHelpers;
 using Xunit;
 
@@ -11,25 +12,47 @@ namespace CALLATIA.Structure.Shared.Tests
         {
             var creator = new DynamicFileHelperClipTypeCreator(typeof(ClipConfiguration), ";", true, 1);
             Type recordType = creator.CreateFileHelperRecordClipType();
-            var columns = string.Join(";", creator.AddedFields);
             var values = creator.AddedFields.Select(f => f switch
             {
                 "ID" => "42",
                 "Name" => "Offer",
                 "Description" => "\"first line\nsecond; line\"",
-                "GetOffersCount" => "3",
-                "Deleted" => "",
                 _ => ""
             });
-            string csv = columns + "\n" + string.Join(";", values) + "\n";
+            string csv = string.Join(";", creator.AddedFields) + "\n" + string.Join(";", values) + "\n";
 
-            object[] records = new FileHelperEngine(recordType).ReadString(csv);
+            object record = Assert.Single(new FileHelperEngine(recordType).ReadString(csv));
 
-            object record = Assert.Single(records);
             Assert.Equal(42L, recordType.GetField("ID").GetValue(record));
             Assert.Equal("Offer", recordType.GetField("Name").GetValue(record));
             Assert.Equal("first line\nsecond; line", recordType.GetField("Description").GetValue(record));
             Assert.Equal(false, recordType.GetField("Deleted").GetValue(record));
+        }
+
+        [Fact]
+        public void RecordTypeFromColumnNamesCleansNamesAndReadsWithTheOptions()
+        {
+            var creator = new DynamicFileHelperClipTypeCreator(typeof(ClipConfiguration), ",", true, 0);
+            var options = new FileHelperFieldOptions { FieldQuoted = true, QuoteChar = '\'', FieldQuoteMode = QuoteMode.OptionalForRead, FieldTrimMode = TrimMode.Both };
+
+            Type recordType = creator.CreateFileHelperRecordType(new List<string> { "Zip Code", "", "Zip-Code" }, options);
+            object record = Assert.Single(new FileHelperEngine(recordType).ReadString(" 10115 ,'Berlin, Mitte'\n"));
+
+            Assert.Equal(new[] { "ZipCode", "Field 2" }, recordType.GetFields().Select(f => f.Name));
+            Assert.Equal("10115", recordType.GetField("ZipCode").GetValue(record));
+            Assert.Equal("Berlin, Mitte", recordType.GetField("Field 2").GetValue(record));
+        }
+
+        [Fact]
+        public void EmptyDelimiterFallsBackToTheConfigurationTypeAttribute()
+        {
+            var creator = new DynamicFileHelperClipTypeCreator(typeof(TestClipConfiguration), "", true, 0);
+
+            Type recordType = creator.CreateFileHelperRecordType(new List<string> { "a", "b" }, new FileHelperFieldOptions());
+            object record = Assert.Single(new FileHelperEngine(recordType).ReadString("1|2\n"));
+
+            Assert.Equal("|", creator.RecordDelimiter);
+            Assert.Equal("2", recordType.GetField("b").GetValue(record));
         }
     }
 }

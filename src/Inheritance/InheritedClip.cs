@@ -26,7 +26,8 @@ public sealed class InheritedClip : Clip, IInheritedClip
 
     /// <summary>
     /// Works like the other constructor, except that the clip type name comes from
-    /// serviceProperties for interfaceID and serviceID before the base constructor runs.
+    /// serviceProperties for interfaceID and serviceID before the base constructor runs, and the
+    /// license check runs afterwards, as for Clip.
     /// </summary>
     public InheritedClip(long itemID, string itemlName, int objectTypeID, int getOffersCount, string interfaceID,
         string serviceID, IClipConfig clipConfiguration, string clipConfigXml,
@@ -37,5 +38,6 @@ public sealed class InheritedClip : Clip, IInheritedClip
             objectTypeID, getOffersCount, interfaceID, serviceID, clipConfiguration, clipConfigXml, clipOverrides,
             forcedTimestamp)
     {
+        this.CheckLicense(interfaceID, serviceID, serviceProperties);
     }
 }
