@@ -1249,7 +1249,7 @@ namespace CALLATIA.Structure.Shared
 
 			public ConnectionConfiguration(string configurationJson)
 			{
-
+				JsonConvert.PopulateObject(configurationJson, this);
 			}
 		}
 
