@@ -177,7 +177,7 @@ namespace CALLATIA.Structure.Shared.Cache
 
         public IEnumerable<string> List(int returnLimit)
         {
-            return List(returnLimit).ToList();
+            return Keys.OfType<string>().Take((returnLimit > 0) ? returnLimit : Int32.MaxValue).ToList();
         }
 
         #region Regular data cache
