@@ -57,7 +57,7 @@ namespace CALLATIA.Structure.Shared {
 		public static List<T> ExplodePrincipalsToList<T>(long principalIDs, string returnType, PrincipalType principalType, IDictionary<long, string> usergroupById) {
 			var principalList = new List<T>();
 
-			for (long i = 0; i < 64; i++) {
+			for (long i = 0; i < 63; i++) {
 				long bitValue = Convert.ToInt64(Math.Pow(2, i));
 
 				if (bitValue > principalIDs)

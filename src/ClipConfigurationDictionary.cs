@@ -3,7 +3,7 @@ using syntax.Seriazable;
 
 namespace CALLATIA.Structure.Shared {
 	/// <summary>
-	/// Clip settings as a serialisable string map. Empty values are always omitted.
+	/// Clip settings as a serialisable string map. Empty values are omitted unless the constructor is told otherwise.
 	/// </summary>
 	public class ClipConfigurationDictionary : SerializableDictionary<string, string> {
 		public ClipConfigurationDictionary() : base() {
@@ -11,8 +11,7 @@ namespace CALLATIA.Structure.Shared {
 		}
 
 		public ClipConfigurationDictionary(bool omitEmptyValues) : base() {
-			// OmitEmptyValues is set to true here whatever the argument.
-			this.OmitEmptyValues = true;
+			this.OmitEmptyValues = omitEmptyValues;
 		}
 
 		public ClipConfigurationDictionary(Dictionary<string, string> sourceDictionary) : this() {

@@ -193,9 +193,9 @@ namespace CALLATIA.Structure.Shared {
 					break;
 			}
 
-			// Turns the web path into a backslash path under resourcesBaseDir with a leading
-			// underscore. For example, "/img/syntax/iClip.png" becomes "_img\syntax\iClip.png".
-			return Path.Combine(resourcesBaseDir, "_" + result.TrimStart(new char[] { '/' }).Replace("/", "\\"));
+			// Turns the web path into a platform path under resourcesBaseDir with a leading
+			// underscore. For example, "/img/syntax/iClip.png" becomes "_img/syntax/iClip.png" here.
+			return Path.Combine(resourcesBaseDir, "_" + result.TrimStart(new char[] { '/' }).Replace('/', Path.DirectorySeparatorChar));
 		}
 	}
 }

@@ -41,6 +41,7 @@ namespace CALLATIA.Structure.Shared.Tests
             Assert.Equal("", ACL.ExplodePrincipalsToCommaSeparatedString(5, "names", PrincipalType.User, Groups));
             Assert.Equal("1, 4", ACL.ExplodePrincipalsToCommaSeparatedString(5, "ids", PrincipalType.User, Groups));
             Assert.Equal(new List<long> { 1, 4 }, ACL.ExplodePrincipalsToList<long>(5, "ids", PrincipalType.UserGroup, Groups));
+            Assert.Equal(new List<long> { 1, 4611686018427387904 }, ACL.ExplodePrincipalsToList<long>((1L << 62) | 1, "ids", PrincipalType.UserGroup, Groups));
         }
     }
 }

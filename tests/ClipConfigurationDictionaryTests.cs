@@ -6,16 +6,21 @@ namespace CALLATIA.Structure.Shared.Tests
     public class ClipConfigurationDictionaryTests
     {
         [Fact]
-        public void WrittenToXmlAndReadBackWithoutEmptyValues()
+        public void WrittenToXmlAndReadBackWithOrWithoutEmptyValues()
         {
-            var dictionary = new ClipConfigurationDictionary(new Dictionary<string, string> { ["color"] = "red & blue", ["size"] = "", ["shape"] = null }, false);
+            var source = new Dictionary<string, string> { ["color"] = "red & blue", ["size"] = "" };
+
+            Assert.Equal(new Dictionary<string, string> { ["color"] = "red & blue" }, RoundTrip(new ClipConfigurationDictionary(source)));
+            Assert.Equal(source, RoundTrip(new ClipConfigurationDictionary(source, false)));
+        }
+
+        private static ClipConfigurationDictionary RoundTrip(ClipConfigurationDictionary dictionary)
+        {
             var serializer = new XmlSerializer(typeof(ClipConfigurationDictionary));
             var writer = new StringWriter();
 
             serializer.Serialize(writer, dictionary);
-            var read = (ClipConfigurationDictionary)serializer.Deserialize(new StringReader(writer.ToString()));
-
-            Assert.Equal(new Dictionary<string, string> { ["color"] = "red & blue" }, read);
+            return (ClipConfigurationDictionary)serializer.Deserialize(new StringReader(writer.ToString()));
         }
     }
 }

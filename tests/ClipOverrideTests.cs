@@ -1,7 +1,10 @@
+using CALLATIA.Structure.Shared.Clips;
 using CALLATIA.Structure.Shared.Converter;
 using CALLATIA.Structure.Shared.Inheritance;
+using CALLATIA.Structure.Shared.Tests.Clips;
 using Newtonsoft.Json;
 using Xunit;
+using static CALLATIA.Structure.Shared.BasicTypes;
 
 namespace CALLATIA.Structure.Shared.Tests
 {
@@ -84,6 +87,38 @@ namespace CALLATIA.Structure.Shared.Tests
             Assert.Equal(("red", "str", "1", "true"), (field.value, field.type, field.level, field.isLeaf));
             Assert.Equal(new Dictionary<string, string> { ["val"] = "red", ["size"] = "L" }, field.parameters);
             Assert.Equal("null", JsonConvert.SerializeObject(new DynamicClipOverrides(), settings));
+        }
+
+        [Fact]
+        public void OverridesReadFromJsonAreDefinedAndMerge()
+        {
+            var settings = new JsonSerializerSettings { Converters = { new IDynamicClipOverridesConverter(), new IDynamicClipOverrideConverter() } };
+            var existing = new DynamicClipOverrides(Overrides(Field("color", "green")), false);
+            string json = JsonConvert.SerializeObject(new DynamicClipOverrides(Overrides(Field("color", "red"), Field("size", "L")), false), settings);
+
+            var read = JsonConvert.DeserializeObject<IDynamicClipOverrides>(json, settings);
+            existing.Merge(read, false);
+
+            Assert.True(read.IsDefined);
+            Assert.False(JsonConvert.DeserializeObject<IDynamicClipOverrides>("{}", settings).IsDefined);
+            Assert.Equal(("red", "L"), (existing["shop"]["offers"]["color"].value, existing["shop"]["offers"]["size"].value));
+        }
+
+        [Fact]
+        public void ClipWithoutOverridesIsWrittenAndReadBack()
+        {
+            var settings = new JsonSerializerSettings
+            {
+                ContractResolver = new CamelCaseExcludingDictionaryKeysResolver(),
+                Converters = { new IClipConverter(), new IClipConfigConverter(), new IDynamicClipOverridesConverter() }
+            };
+            var clip = new Clip(null, 5, "Offers", (int)objectType.Clip, 0, "shop", "offers", new TestClipConfiguration("TestClipConfiguration") { Color = "red" }, null);
+
+            var read = JsonConvert.DeserializeObject<IClip<IClipConfig>>(JsonConvert.SerializeObject(clip, settings), settings);
+
+            Assert.Equal(5, read.ID);
+            Assert.Equal("red", Assert.IsType<TestClipConfiguration>(read.ClipConfig).Color);
+            Assert.Null(read.ClipOverrides);
         }
     }
 }

@@ -34,13 +34,13 @@ namespace CALLATIA.Structure.Shared.Tests
             var serializer = new DataContractSerializer(typeof(JwtAccessToken));
             var stream = new MemoryStream();
 
-            serializer.WriteObject(stream, new JwtAccessToken { Token = "t", ExpirationDate = new DateTime(2024, 3, 5, 14, 7, 9) });
+            serializer.WriteObject(stream, new JwtAccessToken { Token = "t", ExpirationDate = new DateTime(2024, 3, 5, 14, 7, 9, DateTimeKind.Utc) });
             string xml = System.Text.Encoding.UTF8.GetString(stream.ToArray());
             stream.Position = 0;
             var read = (JwtAccessToken)serializer.ReadObject(stream);
 
             Assert.Contains("<expirationDate>2024-03-05T14:07:09Z</expirationDate>", xml);
-            Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9), read.ExpirationDate);
+            Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9, DateTimeKind.Utc), read.ExpirationDate.Value.ToUniversalTime());
 
             stream = new MemoryStream();
             serializer.WriteObject(stream, new JwtAccessToken { Token = "t" });

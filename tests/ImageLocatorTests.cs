@@ -45,9 +45,10 @@ namespace CALLATIA.Structure.Shared.Tests
         [Fact]
         public void PlaceholderOrNothingWithoutAnImage()
         {
-            string placeholder = Path.Combine(placeholderBaseDir, "_img\\syntax\\iChannel.png");
+            string placeholder = Path.Combine(placeholderBaseDir, "_img", "syntax", "iChannel.png");
             Assert.Equal("", Locate(3, 7, objectType.Channel));
 
+            Directory.CreateDirectory(Path.GetDirectoryName(placeholder));
             File.WriteAllBytes(placeholder, new byte[] { 1 });
 
             Assert.Equal(placeholder, Locate(3, 7, objectType.Channel));

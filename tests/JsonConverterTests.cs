@@ -62,6 +62,19 @@ namespace CALLATIA.Structure.Shared.Tests
         }
 
         [Fact]
+        public void RenderTaskReadsItsClipProperties()
+        {
+            var task = Read<IClipRenderTaskConfiguration>(
+                "{\"slotProperties\":{},\"clipProperties\":{\"resultLimitOverride\":3,\"clipOverrides\":{\"shop\":{\"offers\":{\"color\":{\"value\":\"red\"}}}}}}",
+                new IClipRenderTaskConfigurationConverter(), new IClipRenderTaskSlotPropertiesConverter(), new IClipRenderTasClipPropertiesConverter(),
+                new IDynamicClipOverridesConverter(), new IDynamicClipOverrideConverter());
+
+            var clipProperties = Assert.IsType<ClipRenderTaskClipProperties>(task.ClipProperties);
+            Assert.Equal(3, clipProperties.ResultLimitOverride);
+            Assert.Equal("red", clipProperties.ClipOverrides["shop"]["offers"]["color"].value);
+        }
+
+        [Fact]
         public void FieldConverterPicksTheFieldClassByType()
         {
             var fields = Read<List<ClipConfigurationField>>(
@@ -111,9 +124,17 @@ namespace CALLATIA.Structure.Shared.Tests
         [Fact]
         public void TrimmingConverterTrimsStringsOnly()
         {
-            var read = Read<Dictionary<string, object>>("{\"s\":\"  x \",\"n\":5}", new TrimmingConverter());
+            var read = Read<Dictionary<string, object>>("{\"s\":\"  x \",\"n\":5,\"o\":{\"a\":\" x \"},\"z\":1}", new TrimmingConverter());
+            var list = Read<List<object>>("[{\"a\":\" x \"},[\" b \"],\" c \"]", new TrimmingConverter());
+
             Assert.Equal("x", read["s"]);
             Assert.Equal(5L, read["n"]);
+            Assert.Equal(" x ", ((Newtonsoft.Json.Linq.JObject)read["o"])["a"].ToString());
+            Assert.Equal(1L, read["z"]);
+            Assert.Equal(3, list.Count);
+            Assert.Equal(" x ", ((Newtonsoft.Json.Linq.JObject)list[0])["a"].ToString());
+            Assert.Equal(" b ", ((Newtonsoft.Json.Linq.JArray)list[1])[0].ToString());
+            Assert.Equal("c", list[2]);
         }
 
         [Fact]

@@ -19,14 +19,17 @@ namespace CALLATIA.Structure.Shared.Converter
 		}
 
 		/// <summary>
-		/// Any input is read as a JSON object and populated into a new DynamicClipOverrides;
-		/// existingValue is not used.
+		/// A JSON null reads as null; any other input is read as a JSON object and populated into a
+		/// new DynamicClipOverrides, defined when it holds entries. existingValue is not used.
 		/// </summary>
 		public override Object ReadJson(JsonReader reader, Type objectType, Object existingValue, JsonSerializer serializer)
 		{
+			if (reader.TokenType == JsonToken.Null)
+				return null;
 			JObject item = JObject.Load(reader);
 			DynamicClipOverrides clipOverrides = new DynamicClipOverrides();
 			serializer.Populate(item.CreateReader(), clipOverrides);
+			clipOverrides.IsDefined = clipOverrides.Any();
 			return clipOverrides;
 		}
 

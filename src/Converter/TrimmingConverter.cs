@@ -27,8 +27,13 @@ namespace CALLATIA.Structure.Shared.Converter
                 return Convert.ToString(reader.Value)?.Trim();
             }
 
-            // Values that are not strings, such as numbers, booleans or null, pass through
-            // unchanged.
+            // Objects and arrays are read whole; other values, such as numbers, booleans or null,
+            // pass through unchanged.
+            if (reader.TokenType == JsonToken.StartObject || reader.TokenType == JsonToken.StartArray)
+            {
+                return serializer.Deserialize(reader);
+            }
+
             return reader.Value;
         }
 
