@@ -33,8 +33,9 @@ namespace CALLATIA.Structure.Shared {
 		public string LocateImage(string section, string imageFormat, string resourcesBaseDir, string instanceName, int debugLevel) {
 			string? result = string.Empty;
 
-			// The lookup is skipped once this format was already tried or the loop limit was
-			// reached. In that case the placeholder is returned directly.
+			// The state is reset first, so a format tried by an earlier call is looked up again.
+			LoopCounter = 0;
+			CheckedImageFormats = new List<string>();
 			if (!CheckedImageFormats.Contains(imageFormat) && LoopCounter < 3) {
 				if (section == "channel" && ChannelID > 0) {    // channel mode
 																// try to find the channel default in channel/image/

@@ -44,6 +44,37 @@ namespace CALLATIA.Structure.Shared.Tests
         }
 
         [Fact]
+        public void NamesLeftEmptyByCleaningAndRepeatedBuildsGetTheirFields()
+        {
+            var creator = new DynamicFileHelperClipTypeCreator(typeof(ClipConfiguration), ",", true, 0);
+
+            creator.CreateFileHelperRecordType(new List<string> { "a", " - " }, new FileHelperFieldOptions());
+            Type recordType = creator.CreateFileHelperRecordType(new List<string> { "a", " - " }, new FileHelperFieldOptions());
+
+            Assert.Equal(new[] { "a", "Field 2" }, recordType.GetFields().Select(f => f.Name));
+        }
+
+        [Fact]
+        public void ClipRecordTypeKeepsTheConverterFormat()
+        {
+            var creator = new DynamicFileHelperClipTypeCreator(typeof(DatedClipConfiguration), ";", true, 1);
+            Type recordType = creator.CreateFileHelperRecordClipType();
+            string csv = string.Join(";", creator.AddedFields) + "\n" + string.Join(";", creator.AddedFields.Select(f => f == "ValidFrom" ? "24.12.2026" : "")) + "\n";
+
+            object record = Assert.Single(new FileHelperEngine(recordType).ReadString(csv));
+
+            Assert.Equal(new DateTime(2026, 12, 24), recordType.GetField("ValidFrom").GetValue(record));
+        }
+
+        public class DatedClipConfiguration : ClipConfiguration
+        {
+            [FieldConverter(ConverterKind.Date, "dd.MM.yyyy")]
+            public DateTime ValidFrom { get; set; }
+
+            public DatedClipConfiguration() : base("DatedClipConfiguration") { }
+        }
+
+        [Fact]
         public void EmptyDelimiterFallsBackToTheConfigurationTypeAttribute()
         {
             var creator = new DynamicFileHelperClipTypeCreator(typeof(TestClipConfiguration), "", true, 0);

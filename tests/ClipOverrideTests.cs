@@ -23,6 +23,8 @@ namespace CALLATIA.Structure.Shared.Tests
 
             Assert.True(overrides.IsDefined);
             Assert.Equal("\"clipOverrides\":{\"shop\":{\"offers\":{\"color\":{\"value\":\"red\",\"type\":\"str\",\"level\":\"1\",\"isLeaf\":\"true\",\"params\":{\"val\":\"red\",\"size\":\"L\"}}}}}", overrides.ConvertToJson());
+            string quotedJson = new DynamicClipOverrides(Overrides(Field("color", "a\"b\\c")), false).ConvertToJson();
+            Assert.Equal("a\"b\\c", (string)Newtonsoft.Json.Linq.JObject.Parse("{" + quotedJson + "}").SelectToken("clipOverrides.shop.offers.color.value"));
         }
 
         [Fact]
@@ -31,6 +33,7 @@ namespace CALLATIA.Structure.Shared.Tests
             var repeated = new DynamicClipOverrides(Overrides(Field("color", "red", "<params><size>L</size></params>"), Field("color", "blue")), false);
             var inherited = new DynamicClipOverrides(Overrides(Field("color", "red"), Field("dynamicLinkTarget", "_blank")), true);
             var none = new DynamicClipOverrides("<other/>", false);
+            var cased = new DynamicClipOverrides(Overrides(Field("color", "red")).Replace("</clipOverrides>", "<interface id=\"SHOP\"><service id=\"offers\">" + Field("size", "L") + "</service></interface></clipOverrides>"), false);
 
             Assert.Equal("blue", repeated["shop"]["offers"]["color"].value);
             Assert.Empty(repeated["shop"]["offers"]["color"].parameters);
@@ -38,6 +41,7 @@ namespace CALLATIA.Structure.Shared.Tests
             Assert.True(inherited.IsDynamicLinkTargetDefined);
             Assert.Empty(none);
             Assert.False(none.IsDefined);
+            Assert.Equal(new[] { "color", "size" }, cased["Shop"]["offers"].Keys);
         }
 
         [Fact]
@@ -77,7 +81,7 @@ namespace CALLATIA.Structure.Shared.Tests
             var settings = new JsonSerializerSettings();
             settings.Converters.Add(new IDynamicClipOverridesConverter());
             settings.Converters.Add(new IDynamicClipOverrideConverter());
-            var overrides = new DynamicClipOverrides(Overrides(Field("color", "red", "<params><size>L</size></params>")), false);
+            var overrides = new DynamicClipOverrides(Overrides(Field("color", "red", "<params><size>L</size></params>"), Field("quote", "a\"b\\c")), false);
 
             string json = JsonConvert.SerializeObject(overrides, settings);
             var read = JsonConvert.DeserializeObject<IDynamicClipOverrides>(json, settings);
@@ -86,6 +90,7 @@ namespace CALLATIA.Structure.Shared.Tests
             Assert.IsType<DynamicClipOverride>(field);
             Assert.Equal(("red", "str", "1", "true"), (field.value, field.type, field.level, field.isLeaf));
             Assert.Equal(new Dictionary<string, string> { ["val"] = "red", ["size"] = "L" }, field.parameters);
+            Assert.Equal("a\"b\\c", read["shop"]["offers"]["quote"].value);
             Assert.Equal("null", JsonConvert.SerializeObject(new DynamicClipOverrides(), settings));
         }
 

@@ -78,6 +78,8 @@ namespace CALLATIA.Structure.Shared.Tests
             Assert.Equal(hash, second.ComputeHashCode(true));
             Assert.Equal(hash, second.Hashcode);
             Assert.NotEqual(hash, other.ComputeHashCode(false));
+            Assert.NotEqual(new Clip("ClipConfiguration", 5, "a", 8, 1, "shop", "offers", new ClipConfiguration("ClipConfiguration") { TextA = "é" }, null).ComputeHashCode(false),
+                new Clip("ClipConfiguration", 5, "a", 8, 1, "shop", "offers", new ClipConfiguration("ClipConfiguration") { TextA = "è" }, null).ComputeHashCode(false));
         }
 
         [Fact]

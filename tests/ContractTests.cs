@@ -40,7 +40,13 @@ namespace CALLATIA.Structure.Shared.Tests
             var read = (JwtAccessToken)serializer.ReadObject(stream);
 
             Assert.Contains("<expirationDate>2024-03-05T14:07:09Z</expirationDate>", xml);
-            Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9, DateTimeKind.Utc), read.ExpirationDate.Value.ToUniversalTime());
+            Assert.Equal((new DateTime(2024, 3, 5, 14, 7, 9, DateTimeKind.Utc), DateTimeKind.Utc), (read.ExpirationDate.Value, read.ExpirationDate.Value.Kind));
+
+            var local = new DateTime(2024, 3, 5, 14, 7, 9, DateTimeKind.Local);
+            stream = new MemoryStream();
+            serializer.WriteObject(stream, new JwtAccessToken { Token = "t", ExpirationDate = local });
+            stream.Position = 0;
+            Assert.Equal(local.ToUniversalTime(), ((JwtAccessToken)serializer.ReadObject(stream)).ExpirationDate);
 
             stream = new MemoryStream();
             serializer.WriteObject(stream, new JwtAccessToken { Token = "t" });

@@ -30,8 +30,10 @@ namespace CALLATIA.Structure.Shared.Tests
         {
             LayImage("template", 3, "structImage.png");
             string channelImage = LayImage("channel", 7, "structImage.png");
+            var locator = new ImageLocator(3, 7, "structImage", module, objectType.Channel);
 
-            Assert.Equal(channelImage, Locate(3, 7, objectType.Channel));
+            Assert.Equal(channelImage, locator.LocateImage("channel", "png", placeholderBaseDir, "acme", 0));
+            Assert.Equal(channelImage, locator.LocateImage("channel", "png", placeholderBaseDir, "acme", 0));
         }
 
         [Fact]

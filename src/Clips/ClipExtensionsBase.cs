@@ -15,9 +15,8 @@ namespace CALLATIA.Structure.Shared.Clips {
         public static string ComputeHashCode(this IClip<IClipConfig> clip, bool applyToClip) {
             // Assert data to build hash code from
             if (clip.ClipConfig != null) {
-                // The hash covers the JSON of ClipConfig only; ASCII encoding turns non-ASCII
-                // characters into '?', so such values can share a hash.
-                var inputBytes = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(clip.ClipConfig));
+                // The hash covers the UTF-8 bytes of the JSON of ClipConfig only.
+                var inputBytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(clip.ClipConfig));
                 // Computer hash
                 using (var md5 = new MD5CryptoServiceProvider()) {
                     // Digest is 32 lowercase hex characters without dashes.

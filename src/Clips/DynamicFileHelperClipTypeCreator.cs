@@ -18,8 +18,7 @@ namespace CALLATIA.Structure.Shared.Clips
 		private Type ClipConfigType;
 		public string RecordDelimiter { get; private set; }
 		/// <summary>
-		/// Names already defined on a generated type; it is never cleared, so a second build on the
-		/// same instance skips every name added before.
+		/// Names defined on the type of the latest build; each build starts it afresh.
 		/// </summary>
 		public List<string> AddedFields { get; private set; }
 		private bool IgnoreEmptyLines = true;
@@ -57,6 +56,7 @@ namespace CALLATIA.Structure.Shared.Clips
 			AssemblyBuilder dynamicAssembly = AssemblyBuilder.DefineDynamicAssembly(name, AssemblyBuilderAccess.Run);
 			ModuleBuilder dynamicModule = dynamicAssembly.DefineDynamicModule("dynamicModule");
 			TypeBuilder tb = dynamicModule.DefineType("dynamicType", TypeAttributes.Public);
+			AddedFields.Clear();
 
 			GenerateFileHelperTypeFields(fieldNames, fieldOptions, tb);
 
@@ -98,6 +98,7 @@ namespace CALLATIA.Structure.Shared.Clips
 			AssemblyBuilder dynamicAssembly = AssemblyBuilder.DefineDynamicAssembly(name, AssemblyBuilderAccess.Run);
 			ModuleBuilder dynamicModule = dynamicAssembly.DefineDynamicModule("dynamicModule");
 			TypeBuilder tb = dynamicModule.DefineType("dynamicType", TypeAttributes.Public);
+			AddedFields.Clear();
 
 			this.GenerateFileHelperTypeFields(typeof(IClipTransferFields), BindingFlags.Instance | BindingFlags.Public, tb);
 			this.GenerateFileHelperTypeFields(typeof(IClipBase), BindingFlags.Instance | BindingFlags.Public, tb);
@@ -208,8 +209,8 @@ namespace CALLATIA.Structure.Shared.Clips
 					FieldConverterAttribute converterAttribute = (FieldConverterAttribute)member.GetCustomAttribute(typeof(FieldConverterAttribute), false);
 					if (converterAttribute != null)
 					{
-						Type[] constructorParameterType = new Type[1] { typeof(ConverterKind) };
-						CustomAttributeBuilder attrBuilder = new CustomAttributeBuilder(typeof(FieldConverterAttribute).GetConstructor(constructorParameterType), new object[] { converterAttribute.Kind });
+						CustomAttributeData converterData = member.GetCustomAttributesData().First(data => data.AttributeType == typeof(FieldConverterAttribute));
+						CustomAttributeBuilder attrBuilder = new CustomAttributeBuilder(converterData.Constructor, converterData.ConstructorArguments.Select(argument => argument.Value is IEnumerable<CustomAttributeTypedArgument> items ? items.Select(item => item.Value).ToArray() : argument.Value).ToArray());
 						fieldBuilder.SetCustomAttribute(attrBuilder);
 					}
 				}
@@ -229,10 +230,11 @@ namespace CALLATIA.Structure.Shared.Clips
 			{
 				for (int fieldIndex = 0; fieldIndex < fieldNames.Count; fieldIndex++)
 				{
-					// A blank name becomes "Field " plus its 1-based position, for example index 2
-					// gives "Field 3"; other names lose whitespace, quotes, slashes and hyphens,
-					// so "Zip Code" becomes "ZipCode".
+					// A blank name, or one left empty by the cleaning, becomes "Field " plus its
+					// 1-based position, for example index 2 gives "Field 3"; other names lose
+					// whitespace, quotes, slashes and hyphens, so "Zip Code" becomes "ZipCode".
 					String f_fName = String.IsNullOrEmpty(fieldNames[fieldIndex]) ? "Field " + (fieldIndex + 1).ToString() : Regex.Replace(fieldNames[fieldIndex], @"[\s""\/-]", "");
+					if (f_fName == "") f_fName = "Field " + (fieldIndex + 1).ToString();
 					// Names that collide after cleaning keep only the first; later columns with
 					// the same name get no field.
 					if (!this.AddedFields.Contains(f_fName))

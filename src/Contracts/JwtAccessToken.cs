@@ -60,10 +60,9 @@ namespace CALLATIA.Structure.Shared.Contracts
                 this.ExpirationDateString = "";
                 return;
             }
-            // Always invariant culture. For example, 2024-03-05 14:07:09 is written as
-            // "2024-03-05T14:07:09Z". The Z is a literal character and is not derived from the
-            // date's Kind.
-            this.ExpirationDateString = ExpirationDate.Value.ToString(
+            // Always invariant culture and in UTC. For example, 2024-03-05 14:07:09 UTC is written
+            // as "2024-03-05T14:07:09Z"; a local or unspecified date is converted to UTC first.
+            this.ExpirationDateString = ExpirationDate.Value.ToUniversalTime().ToString(
                 "yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
         }
 
@@ -79,11 +78,11 @@ namespace CALLATIA.Structure.Shared.Contracts
                 this.ExpirationDate = null;
                 return;
             }
-            // Accepts only this exact format. Any other text throws a FormatException during
-            // deserialization.
+            // Accepts only this exact format, read as UTC. Any other text throws a FormatException
+            // during deserialization.
             this.ExpirationDate = DateTime.ParseExact(
                 this.ExpirationDateString, "yyyy-MM-ddTHH:mm:ssZ",
-                CultureInfo.InvariantCulture);
+                CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         }
     }
 }

@@ -21,8 +21,10 @@ namespace CALLATIA.Structure.Shared.Converter
 
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
 		{
-			// A null or unknown name makes GetEncoding throw, so it has to be a name registered on
-			// the platform.
+			// A JSON null reads as null; an unknown name makes GetEncoding throw, so it has to be a
+			// name registered on the platform.
+			if (reader.TokenType == JsonToken.Null)
+				return null;
 			string value = (String)reader.Value;
 			Encoding cs = Encoding.GetEncoding(value);
 			return cs;

@@ -13,9 +13,9 @@ namespace CALLATIA.Structure.Shared.Converter
 			string clipTypeName = (string)jObject.SelectToken("clipTypeName");
 
 			// wenn kein Type-Name angegeben ist, im 2. Objekt fragen: Die Abfrage dient der Rückwärtskompatibilität von alten ClipDaten-JSON Strukturen
-            if (clipTypeName == null && jObject.HasValues && jObject.First.HasValues)
+            if (clipTypeName == null && jObject.HasValues && jObject.First.First is JObject)
             {
-                // The cast throws if that first value is not a JSON object.
+                // Only a first value that is a JSON object is asked.
                 clipTypeName = (string)((JObject)jObject.First.First).SelectToken("clipTypeName");
             }
 

@@ -34,8 +34,8 @@ namespace CALLATIA.Structure.Shared.Converter
 		}
 
 		/// <summary>
-		/// Writes the table, row and field nesting as raw JSON text; keys and values are inserted
-		/// as written, with no escaping.
+		/// Writes the table, row and field nesting as raw JSON text; keys and values are written
+		/// as escaped JSON strings.
 		/// </summary>
 		public override void WriteJson(JsonWriter writer, Object value, JsonSerializer serializer)
 		{
@@ -48,28 +48,28 @@ namespace CALLATIA.Structure.Shared.Converter
 			StringBuilder outputBuilder = new StringBuilder();
 			foreach (string tableKey in clipOverrides.Keys)
 			{
-				outputBuilder.Append($"\"{tableKey}\":{{");
+				outputBuilder.Append($"{JsonConvert.ToString(tableKey)}:{{");
 				foreach (string tableRowKey in clipOverrides[tableKey].Keys)
 				{
-					outputBuilder.Append($"\"{tableRowKey}\":{{");
+					outputBuilder.Append($"{JsonConvert.ToString(tableRowKey)}:{{");
 					foreach (string tableFieldKey in clipOverrides[tableKey][tableRowKey].Keys)
 					{
 						IDynamicClipOverride elem = clipOverrides[tableKey][tableRowKey][tableFieldKey];
-						outputBuilder.Append($"\"{tableFieldKey}\":{{");
+						outputBuilder.Append($"{JsonConvert.ToString(tableFieldKey)}:{{");
 						// Every value is written as a JSON string, including level and isLeaf.
-						outputBuilder.Append($"\"value\":\"{elem.value}\",");
-						outputBuilder.Append($"\"type\":\"{elem.type}\",");
-						outputBuilder.Append($"\"level\":\"{elem.level}\",");
-						outputBuilder.Append($"\"isLeaf\":\"{elem.isLeaf}\",");
+						outputBuilder.Append($"\"value\":{JsonConvert.ToString(elem.value)},");
+						outputBuilder.Append($"\"type\":{JsonConvert.ToString(elem.type)},");
+						outputBuilder.Append($"\"level\":{JsonConvert.ToString(elem.level)},");
+						outputBuilder.Append($"\"isLeaf\":{JsonConvert.ToString(elem.isLeaf)},");
 						outputBuilder.Append("\"params\":{");
 						// params always starts with "val" set to the override value; a "val" entry
 						// in parameters is skipped so the key appears only once.
-						outputBuilder.Append($"\"val\":\"{elem.value}\",");
+						outputBuilder.Append($"\"val\":{JsonConvert.ToString(elem.value)},");
 						foreach (string paramKey in elem.parameters.Keys)
 						{
 							if (paramKey.ToString() != "val")
 							{
-								outputBuilder.Append($"\"{paramKey}\":\"{elem.parameters[paramKey]}\",");
+								outputBuilder.Append($"{JsonConvert.ToString(paramKey)}:{JsonConvert.ToString(elem.parameters[paramKey])},");
 							}
 						}
 						// Drops the trailing comma left by the last entry; with empty parameters

@@ -1,5 +1,6 @@
 using System.Security;
 using System.Text;
+using Newtonsoft.Json;
 
 namespace CALLATIA.Structure.Shared.Inheritance;
 
@@ -174,29 +175,29 @@ public static class DynamicClipOverrideConfigurationExtensions
         foreach (var interfaceKvp in clipOverrideConfiguration)
         {
             interfaceID = interfaceKvp.Key;
-            sb.AppendFormat("\"{0}\":{{", interfaceID);
+            sb.AppendFormat("{0}:{{", JsonConvert.ToString(interfaceID));
             foreach (var serviceKvp in interfaceKvp.Value)
             {
                 serviceID = serviceKvp.Key;
-                sb.AppendFormat("\"{0}\":{{", serviceID);
+                sb.AppendFormat("{0}:{{", JsonConvert.ToString(serviceID));
                 foreach (var fieldKvp in serviceKvp.Value)
                 {
                     fieldId = fieldKvp.Key;
                     fieldOverride = fieldKvp.Value;
-                    sb.AppendFormat("\"{0}\":{{", fieldId);
-                    sb.AppendFormat("\"value\":\"{0}\",", fieldOverride.value);
-                    sb.AppendFormat("\"type\":\"{0}\",", fieldOverride.type);
-                    sb.AppendFormat("\"level\":\"{0}\",", fieldOverride.level);
-                    sb.AppendFormat("\"isLeaf\":\"{0}\",", fieldOverride.isLeaf);
+                    sb.AppendFormat("{0}:{{", JsonConvert.ToString(fieldId));
+                    sb.AppendFormat("\"value\":{0},", JsonConvert.ToString(fieldOverride.value));
+                    sb.AppendFormat("\"type\":{0},", JsonConvert.ToString(fieldOverride.type));
+                    sb.AppendFormat("\"level\":{0},", JsonConvert.ToString(fieldOverride.level));
+                    sb.AppendFormat("\"isLeaf\":{0},", JsonConvert.ToString(fieldOverride.isLeaf));
                     sb.Append(@"""params"":{");
                     // params always opens with val mirroring value. A stored val parameter is
                     // skipped below to avoid a duplicate key, and params is never empty.
-                    sb.AppendFormat("\"val\":\"{0}\",", fieldOverride.value);
+                    sb.AppendFormat("\"val\":{0},", JsonConvert.ToString(fieldOverride.value));
                     foreach (var paramKvP in fieldOverride.parameters)
                     {
                         paramName = paramKvP.Key;
                         if (paramName.ToString() != "val")
-                            sb.AppendFormat("\"{0}\":\"{1}\",", paramName, fieldOverride.parameters[paramName]);
+                            sb.AppendFormat("{0}:{1},", JsonConvert.ToString(paramName), JsonConvert.ToString(fieldOverride.parameters[paramName]));
                     }
                     // Replacing over a one-character range removes the last character only when it
                     // is a comma. After a service or interface with no entries the last character

@@ -17,7 +17,7 @@ public sealed class DynamicClipOverrides : Dictionary<string, IDictionary<string
     {
     }
 
-    public DynamicClipOverrides(string clipOverrideXml, bool isInherited)
+    public DynamicClipOverrides(string clipOverrideXml, bool isInherited) : base(StringComparer.OrdinalIgnoreCase)
     {
         // Null or empty XML gives an empty, undefined set without parsing.
         if (string.IsNullOrEmpty(clipOverrideXml))
