@@ -11,14 +11,15 @@ namespace CALLATIA.Structure.Shared {
 		}
 
 		/// <summary>
-		/// Role bits checked: 1 and 4 satisfy every level, 8 also satisfies SiteAdministrator and
-		/// MasterEditor, and 32 only MasterEditor. Any other level returns false.
+		/// The Superadmin and Administrator bits satisfy every level, the SiteAdministrator bit also
+		/// satisfies SiteAdministrator and MasterEditor, and the MasterEditor bit only MasterEditor.
+		/// Any other level returns false.
 		/// </summary>
 		public static bool IsAtLeastUserRoleLevel(bitmaskGroup userLevelToCheck, long userRoleIDs) {
 			switch (userLevelToCheck) {
-				case bitmaskGroup.Administrator: return ((userRoleIDs & 1L) != 0L || (userRoleIDs & 4L) != 0L);
-				case bitmaskGroup.SiteAdministrator: return ((userRoleIDs & 1L) != 0L || (userRoleIDs & 4L) != 0L || (userRoleIDs & 8L) != 0L);
-				case bitmaskGroup.MasterEditor: return ((userRoleIDs & 1L) != 0L || (userRoleIDs & 4L) != 0L || (userRoleIDs & 8L) != 0L || (userRoleIDs & 32L) != 0L);
+				case bitmaskGroup.Administrator: return ((userRoleIDs & (long)bitmaskGroup.Superadmin) != 0L || (userRoleIDs & (long)bitmaskGroup.Administrator) != 0L);
+				case bitmaskGroup.SiteAdministrator: return ((userRoleIDs & (long)bitmaskGroup.Superadmin) != 0L || (userRoleIDs & (long)bitmaskGroup.Administrator) != 0L || (userRoleIDs & (long)bitmaskGroup.SiteAdministrator) != 0L);
+				case bitmaskGroup.MasterEditor: return ((userRoleIDs & (long)bitmaskGroup.Superadmin) != 0L || (userRoleIDs & (long)bitmaskGroup.Administrator) != 0L || (userRoleIDs & (long)bitmaskGroup.SiteAdministrator) != 0L || (userRoleIDs & (long)bitmaskGroup.MasterEditor) != 0L);
 			}
 
 			return false;
