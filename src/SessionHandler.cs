@@ -92,9 +92,8 @@ public class SessionHandler : ISessionHandler {
             return;
         }
 
-        var sessionLocktest = sessionLockName;
         this.SetProgress(
-            sessionLocktest,
+            sessionLockName,
             $"{{\"locked\":true,\"section\":\"{section}\",\"locktime\":\"{DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss")}\"}}"
         );
     }

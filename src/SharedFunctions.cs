@@ -17,7 +17,7 @@ namespace CALLATIA.Structure.Shared
 
                 case BasicTypes.objectType.Image:
                     // An empty subtype defaults to GIF.
-                    return "image/" + (String.IsNullOrEmpty(subType) ? "gif" : subType); ;
+                    return "image/" + (String.IsNullOrEmpty(subType) ? "gif" : subType);
 
                 case BasicTypes.objectType.XML:
                 case BasicTypes.objectType.RSS:

@@ -149,7 +149,7 @@ namespace CALLATIA.Structure.Shared.Cache
         public void SetIfNotPresent(string key, T cacheItem)
         {
             // Try to retrieve from the cache
-            var returnItem = this.GetOrCreate(key, cacheEntry => cacheItem);
+            this.GetOrCreate(key, cacheEntry => cacheItem);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace CALLATIA.Structure.Shared.Clips {
             ObjectTypeID = objectTypeID;
             // A forced timestamp lets callers reproduce a known time; otherwise local time is
             // used.
-            Timestamp = forcedTimestamp != null ? forcedTimestamp.GetValueOrDefault() : DateTime.Now;
+            Timestamp = forcedTimestamp ?? DateTime.Now;
             ClipOverrides = clipOverrides;
             // Offers count is clamped to at least 1, e.g. 0 or -5 becomes 1.
             GetOffersCount = Math.Max(getOffersCount, 1);

@@ -42,8 +42,6 @@ namespace CALLATIA.Structure.Shared.Clips
 		/// </summary>
 		public Type CreateFileHelperRecordType(List<string> fieldNames, FileHelperFieldOptions fieldOptions)
 		{
-			Type f_ReturnType;
-
 			// An empty delimiter falls back to the DelimitedRecord attribute of the config type,
 			// or ";" if it has none, and the result is kept for later calls.
 			if (String.IsNullOrEmpty(RecordDelimiter))
@@ -76,9 +74,7 @@ namespace CALLATIA.Structure.Shared.Clips
 
 			// The type is sealed here, so all fields and attributes must be added before this
 			// call.
-			f_ReturnType = tb.CreateTypeInfo();
-
-			return f_ReturnType;
+			return tb.CreateTypeInfo();
 		}
 
 
@@ -88,8 +84,6 @@ namespace CALLATIA.Structure.Shared.Clips
 		/// </summary>
 		public Type CreateFileHelperRecordClipType()
 		{
-			Type f_ReturnType;
-
 			if (String.IsNullOrEmpty(RecordDelimiter))
 			{
 				RecordDelimiter = this.GetRecordDelimiterFromClassAttribute(ClipConfigType);
@@ -117,9 +111,7 @@ namespace CALLATIA.Structure.Shared.Clips
 			attrBuilder = new CustomAttributeBuilder(typeof(DelimitedRecordAttribute).GetConstructor(constructorParameterType), new object[] { RecordDelimiter, null });
 			tb.SetCustomAttribute(attrBuilder);
 
-			f_ReturnType = tb.CreateTypeInfo();
-
-			return f_ReturnType;
+			return tb.CreateTypeInfo();
 		}
 
 		/// <summary>
@@ -161,7 +153,7 @@ namespace CALLATIA.Structure.Shared.Clips
 		/// </summary>
 		protected void GenerateFileHelperTypeFields(Type type, BindingFlags bindingFlags, TypeBuilder tb)
 		{
-			MemberInfo[] f_Members = type.GetFields(bindingFlags).Cast<MemberInfo>().Concat(type.GetProperties(bindingFlags)).ToArray(); ;
+			MemberInfo[] f_Members = type.GetFields(bindingFlags).Cast<MemberInfo>().Concat(type.GetProperties(bindingFlags)).ToArray();
 
 			foreach (MemberInfo member in f_Members)
 			{

@@ -31,8 +31,8 @@ namespace CALLATIA.Structure.Shared.Converter
 					// an empty list only if the token is present, otherwise null.
 					return new ClipConfigurationComboField()
 					{
-						str = Convert.ToString((object)jObject.SelectToken("str")),
-						strSel = Convert.ToString((object)jObject.SelectToken("strSel")),
+						str = Convert.ToString(jObject.SelectToken("str")),
+						strSel = Convert.ToString(jObject.SelectToken("strSel")),
 						strData = (jObject.SelectToken("strData") != null) ? (new List<Dictionary<string, string>>()) : null
 					};
 				case "lovcombo":

@@ -26,8 +26,7 @@ namespace CALLATIA.Structure.Shared.Converter
 			if (reader.TokenType == JsonToken.Null)
 				return null;
 			string value = (String)reader.Value;
-			Encoding cs = Encoding.GetEncoding(value);
-			return cs;
+			return Encoding.GetEncoding(value);
 		}
 	}
 }

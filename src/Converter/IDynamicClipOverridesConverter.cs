@@ -67,7 +67,7 @@ namespace CALLATIA.Structure.Shared.Converter
 						outputBuilder.Append($"\"val\":{JsonConvert.ToString(elem.value)},");
 						foreach (string paramKey in elem.parameters.Keys)
 						{
-							if (paramKey.ToString() != "val")
+							if (paramKey != "val")
 							{
 								outputBuilder.Append($"{JsonConvert.ToString(paramKey)}:{JsonConvert.ToString(elem.parameters[paramKey])},");
 							}

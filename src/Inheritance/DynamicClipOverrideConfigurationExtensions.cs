@@ -138,7 +138,7 @@ public static class DynamicClipOverrideConfigurationExtensions
                             paramName = paramKvP.Key;
                             // A parameter named val is never written, so it does not come back
                             // when this XML is parsed again.
-                            if (paramName.ToString() != "val")
+                            if (paramName != "val")
                                 sb.AppendFormat("<{0}>{1}</{0}>", paramName, SecurityElement.Escape(fieldOverride.parameters[paramName].ToString()));
                         }
                         sb.Append(@"</params>");
@@ -196,7 +196,7 @@ public static class DynamicClipOverrideConfigurationExtensions
                     foreach (var paramKvP in fieldOverride.parameters)
                     {
                         paramName = paramKvP.Key;
-                        if (paramName.ToString() != "val")
+                        if (paramName != "val")
                             sb.AppendFormat("{0}:{1},", JsonConvert.ToString(paramName), JsonConvert.ToString(fieldOverride.parameters[paramName]));
                     }
                     // Replacing over a one-character range removes the last character only when it
