@@ -182,7 +182,7 @@ namespace CALLATIA.Structure.Shared.Cache
 
         #region Regular data cache
         /// <summary>
-        /// Generic ObjecctReferenceRepository Clear() method: Checks the type of the respective cache and calls the app specific
+        /// Generic ObjectReferenceRepository Clear() method: Checks the type of the respective cache and calls the app specific
         /// ClearCache-functions accordingly
         /// </summary>
         public void Clear()

@@ -71,7 +71,7 @@ namespace CALLATIA.Structure.Shared.Contracts
         /// or missing string yields null.
         /// </summary>
         [OnDeserialized]
-        private void OnDeserializing(StreamingContext context)
+        private void OnDeserialized(StreamingContext context)
         {
             if (string.IsNullOrEmpty(this.ExpirationDateString))
             {

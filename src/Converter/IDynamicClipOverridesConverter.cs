@@ -34,8 +34,8 @@ namespace CALLATIA.Structure.Shared.Converter
 		}
 
 		/// <summary>
-		/// Writes the table, row and field nesting as raw JSON text; keys and values are written
-		/// as escaped JSON strings.
+		/// Writes the interface, service and field nesting as raw JSON text; keys and values are
+		/// written as escaped JSON strings.
 		/// </summary>
 		public override void WriteJson(JsonWriter writer, Object value, JsonSerializer serializer)
 		{
@@ -46,30 +46,30 @@ namespace CALLATIA.Structure.Shared.Converter
 				return;
 			}
 			StringBuilder outputBuilder = new StringBuilder();
-			foreach (string tableKey in clipOverrides.Keys)
+			foreach (string interfaceID in clipOverrides.Keys)
 			{
-				outputBuilder.Append($"{JsonConvert.ToString(tableKey)}:{{");
-				foreach (string tableRowKey in clipOverrides[tableKey].Keys)
+				outputBuilder.Append($"{JsonConvert.ToString(interfaceID)}:{{");
+				foreach (string serviceID in clipOverrides[interfaceID].Keys)
 				{
-					outputBuilder.Append($"{JsonConvert.ToString(tableRowKey)}:{{");
-					foreach (string tableFieldKey in clipOverrides[tableKey][tableRowKey].Keys)
+					outputBuilder.Append($"{JsonConvert.ToString(serviceID)}:{{");
+					foreach (string fieldID in clipOverrides[interfaceID][serviceID].Keys)
 					{
-						IDynamicClipOverride elem = clipOverrides[tableKey][tableRowKey][tableFieldKey];
-						outputBuilder.Append($"{JsonConvert.ToString(tableFieldKey)}:{{");
+						IDynamicClipOverride fieldOverride = clipOverrides[interfaceID][serviceID][fieldID];
+						outputBuilder.Append($"{JsonConvert.ToString(fieldID)}:{{");
 						// Every value is written as a JSON string, including level and isLeaf.
-						outputBuilder.Append($"\"value\":{JsonConvert.ToString(elem.value)},");
-						outputBuilder.Append($"\"type\":{JsonConvert.ToString(elem.type)},");
-						outputBuilder.Append($"\"level\":{JsonConvert.ToString(elem.level)},");
-						outputBuilder.Append($"\"isLeaf\":{JsonConvert.ToString(elem.isLeaf)},");
+						outputBuilder.Append($"\"value\":{JsonConvert.ToString(fieldOverride.value)},");
+						outputBuilder.Append($"\"type\":{JsonConvert.ToString(fieldOverride.type)},");
+						outputBuilder.Append($"\"level\":{JsonConvert.ToString(fieldOverride.level)},");
+						outputBuilder.Append($"\"isLeaf\":{JsonConvert.ToString(fieldOverride.isLeaf)},");
 						outputBuilder.Append("\"params\":{");
 						// params always starts with "val" set to the override value; a "val" entry
 						// in parameters is skipped so the key appears only once.
-						outputBuilder.Append($"\"val\":{JsonConvert.ToString(elem.value)},");
-						foreach (string paramKey in elem.parameters.Keys)
+						outputBuilder.Append($"\"val\":{JsonConvert.ToString(fieldOverride.value)},");
+						foreach (string paramKey in fieldOverride.parameters.Keys)
 						{
 							if (paramKey != "val")
 							{
-								outputBuilder.Append($"{JsonConvert.ToString(paramKey)}:{JsonConvert.ToString(elem.parameters[paramKey])},");
+								outputBuilder.Append($"{JsonConvert.ToString(paramKey)}:{JsonConvert.ToString(fieldOverride.parameters[paramKey])},");
 							}
 						}
 						// Drops the trailing comma left by the last entry; with empty parameters
@@ -85,7 +85,7 @@ namespace CALLATIA.Structure.Shared.Converter
 				outputBuilder.Append("},");
 			}
 
-			// An override set with no tables is written as null rather than {}.
+			// An override set with no interfaces is written as null rather than {}.
 			if (outputBuilder.Length == 0)
 			{
 				writer.WriteRawValue("null");

@@ -157,10 +157,10 @@ public static class DynamicClipOverrideConfigurationExtensions
     }
 
     /// <summary>
-    /// Returns a property fragment, not a whole object, so the caller adds the outer braces. Values
-    /// go in unescaped, so they must not contain quotes, backslashes or control characters. An
-    /// empty set gives "clipOverrides":{}. Example: i1, s1, f1 with value x, type t, level 1,
-    /// isLeaf true and no parameters gives
+    /// Returns a property fragment, not a whole object, so the caller adds the outer braces. Keys
+    /// and values are written as JSON strings, with quotes, backslashes and control characters
+    /// escaped. An empty set gives "clipOverrides":{}. Example: i1, s1, f1 with value x, type t,
+    /// level 1, isLeaf true and no parameters gives
     /// "clipOverrides":{"i1":{"s1":{"f1":{"value":"x","type":"t","level":"1","isLeaf":"true","params":{"val":"x"}}}}}.
     /// </summary>
     public static string ConvertToJson(this IDynamicClipOverrides clipOverrideConfiguration)

@@ -115,8 +115,8 @@ public sealed class DynamicClipOverrides : Dictionary<string, IDictionary<string
                         // repeated within one field, ignoring case, throws because Add rejects
                         // duplicates.
                         if (paramsNode != null)
-                            foreach (XmlNode paramer in paramsNode.ChildNodes)
-                                this[interfaceID][serviceID][fieldID].parameters.Add(paramer.Name, paramer.InnerText);
+                            foreach (XmlNode paramNode in paramsNode.ChildNodes)
+                                this[interfaceID][serviceID][fieldID].parameters.Add(paramNode.Name, paramNode.InnerText);
 
                     }
                 }
